@@ -75,17 +75,17 @@ public static class Player {
 	}
 
 	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> {
-		["mainmenu"] = () => { Add("Sound", typeof(Sound)); Add("Main Menu", typeof(Main_Menu)); },
-		["selectMode"] = () => Add("Select Mode", typeof(SelectMode_Script)),
+		["mainmenu"] = () => { Add("Sound", typeof(Sound), typeof(Ads)); Add("Main Menu", typeof(Main_Menu), typeof(Ads)); },
+		["selectMode"] = () => Add("Select Mode", typeof(SelectMode_Script), typeof(Ads)),
 		["mission"] = Mission, ["mission_N"] = Mission,
 		["Level1"] = Level, ["Level2"] = Level, ["Level3"] = Level, ["Level4"] = Level,
 		["Game"] = Game, ["Game_N"] = Game,
 	};
 
 	static void Mission() {
-		((MissionSelection)Add("Mission Selection", typeof(MissionSelection))).birds = Objects("Bird ", 4, null);
+		((MissionSelection)Add("Mission Selection", typeof(MissionSelection), typeof(Ads))).birds = Objects("Bird ", 4, null);
 	}
-	static void Level() { Add("Level Selection", typeof(LevelSelection)); }
+	static void Level() { Add("Level Selection", typeof(LevelSelection), typeof(Ads)); }
 	static void Game() {
 		var handler = (Level_Handler)Add("Level Handler", typeof(Level_Handler), typeof(MissionHandler));
 		handler.Mission = Objects("Mission ", 4, null);

@@ -26,6 +26,7 @@ public class JobTests {
 		Assert.Contains("texture logo 40,70 400x274", screen);
 		Assert.Contains("button playStyle 432,635 200x72", screen);
 		var tapped = Player.Run("tap 500 670");
+		Assert.Contains("ad: AdMessageBtn", tapped);
 		Assert.Contains("sound: play button_Sound", tapped);
 		Assert.Contains("indicator: Large", tapped);
 		Assert.Contains("scene loaded: selectMode", tapped);
@@ -96,6 +97,7 @@ public class JobTests {
 		Assert.Contains("sound: play button_Sound", played);
 		Assert.Contains("indicator: Large", played);
 		Assert.Contains("scene loaded: Game", played);
+		Assert.Contains("ad: AdsBtnClick", played);
 
 		Open("Level1");
 		Assert.Contains("scene loaded: mission", Player.Run("tap 50 650"));
@@ -109,6 +111,15 @@ public class JobTests {
 
 		Open("Level1", "night=1");
 		Assert.Contains("scene loaded: mission_N", Player.Run("tap 50 650"));
+	}
+
+	[Fact]
+	public void LockTapRequestsItsAdAndTheLevelStaysLocked() {
+		Open("Level1", "Level_1_3=0");
+		var tapped = Player.Run("tap 445 599");
+		Assert.Contains("ad: AdVideoLock_3", tapped);
+		Assert.DoesNotContain("scene loaded", tapped);
+		Assert.Equal(0, PlayerPrefs.GetInt("Level_1_3"));
 	}
 
 	[Fact]
