@@ -47,11 +47,11 @@ public class SelectMode_Script : MonoBehaviour {
 			PlayerPrefs.SetInt("night", 1);
 			Application.LoadLevel("mission_N");
 		}
-		// This back button loads "mission" rather than the main menu.
+		// The back button returns to the main menu.
 		if(GUI.Button(new Rect(10,620,124,95),string.Empty,backButton)){
 			if(PlayerPrefs.GetInt("FX")==0)
 			sound.SendMessage("Play_FxSound");
-			Application.LoadLevel("mission");
+			Application.LoadLevel("mainmenu");
 		}
 		GUI.matrix = svMat;
 	

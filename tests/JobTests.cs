@@ -61,6 +61,22 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void ModeChoiceSavesNightAndLoadsItsMissionScreenAndBackLoadsTheMainMenu() {
+		Open("selectMode", "night=1");
+		var day = Player.Run("tap 300 400");
+		Assert.Contains("ad: AdMessageBtn", day);
+		Assert.Contains("scene loaded: mission", day);
+		Assert.Equal(0, PlayerPrefs.GetInt("night"));
+
+		Open("selectMode");
+		Assert.Contains("scene loaded: mission_N", Player.Run("tap 700 400"));
+		Assert.Equal(1, PlayerPrefs.GetInt("night"));
+
+		Open("selectMode");
+		Assert.Contains("scene loaded: mainmenu", Player.Run("tap 50 650"));
+	}
+
+	[Fact]
 	public void MissionChoiceStepsThroughMissionsShowsItsBirdAndPlayLoadsItsLevels() {
 		Assert.DoesNotContain("button previous", Open("mission"));
 		Assert.True(Active("Bird 1"));
