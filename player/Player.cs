@@ -49,15 +49,16 @@ public static class Player {
 				case "wait":
 					for (int n = (int)Math.Round(Number(words[1]) * 60); n > 0 && !Engine.HasQuit; n--) Engine.Frame();
 					return Report();
-				default: return "commands: tap X Y, escape, wait S\n";
+				default: return Usage;
 			}
 			if (!Engine.HasQuit) Engine.Frame();
 		}
 		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
-			return "commands: tap X Y, escape, wait S\n";
+			return Usage;
 		}
 		return Report();
 	}
+	const string Usage = "commands: tap X Y, escape, wait S\n";
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
 	// What happened (a repeated line once, with its count), then the screen of the last frame.
@@ -102,14 +103,15 @@ public static class Player {
 		var gameObject = new GameObject(name);
 		var added = components.Select(gameObject.AddComponent).ToList();
 		foreach (var c in added)
-			foreach (var field in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-				if (field.GetValue(c) == null && field.FieldType == typeof(GUIStyle))
-					field.SetValue(c, new GUIStyle { name = field.Name });
-				else if (field.GetValue(c) == null && typeof(Object).IsAssignableFrom(field.FieldType)) {
+			foreach (var field in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+				if (field.GetValue(c) != null) continue;
+				if (field.FieldType == typeof(GUIStyle)) field.SetValue(c, new GUIStyle { name = field.Name });
+				else if (typeof(Object).IsAssignableFrom(field.FieldType)) {
 					var blank = (Object)Activator.CreateInstance(field.FieldType);
 					blank.name = field.Name;
 					field.SetValue(c, blank);
 				}
+			}
 		return added[0];
 	}
 	static GameObject[] Objects(string name, int count, GameObject parent) {
