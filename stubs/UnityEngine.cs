@@ -202,16 +202,19 @@ namespace UnityEngine {
 			tapX = x; tapY = y; tapTaken = x < 0; escape = escapeKey;
 			Drawn.Clear();
 			GUI.matrix = Matrix4x4.identity;
-			foreach (var c in Live().Where(c => !c.started)) { c.started = true; Call(c, "Start"); }
-			foreach (var c in Live()) if (c != null && c.gameObject.activeInHierarchy) Call(c, "Update");
-			foreach (var c in Live()) if (c != null && c.gameObject.activeInHierarchy) Call(c, "OnGUI");
+			foreach (var c in Live()) if (!c.started) { c.started = true; Call(c, "Start"); }
+			foreach (var c in Live()) Call(c, "Update");
+			foreach (var c in Live()) Call(c, "OnGUI");
 			tapTaken = true; escape = false;
 			if (pendingLoad == null) return;
 			var scene = pendingLoad;
 			pendingLoad = null;
 			Load(scene);
 		}
-		static List<Component> Live() { return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList(); }
+		// The components at the start of a pass, each skipped if it is destroyed or turned off before its turn.
+		static IEnumerable<Component> Live() {
+			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList().Where(c => c != null && c.gameObject.activeInHierarchy);
+		}
 
 		// A new run: no objects, no saved values, the default screen.
 		public static void Reset() {
