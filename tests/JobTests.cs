@@ -16,7 +16,8 @@ public class JobTests {
 		Engine.Frame();
 		return Player.Run("wait 0");
 	}
-	static bool Active(string name) { return Engine.Objects.Any(g => g.name == name && g.activeInHierarchy); }
+	// The names of the active objects whose name starts with prefix, in scene order.
+	static string[] Active(string prefix) { return Engine.Objects.Where(g => g.activeInHierarchy && g.name.StartsWith(prefix)).Select(g => g.name).ToArray(); }
 
 	[Fact]
 	public void MainMenuStartsMusicShowsPlayAfterTwoAndAHalfSecondsAndPlayLoadsSelectMode() {
@@ -79,10 +80,10 @@ public class JobTests {
 	[Fact]
 	public void MissionChoiceStepsThroughMissionsShowsItsBirdAndPlayLoadsItsLevels() {
 		Assert.DoesNotContain("button previous", Open("mission"));
-		Assert.True(Active("Bird 1"));
+		Assert.Equal(new[] { "Bird 1" }, Active("Bird"));
 		Player.Run("tap 930 350");
 		Player.Run("tap 930 350");
-		Assert.Equal(new[] { "Bird 3" }, Engine.Objects.Where(g => g.activeInHierarchy && g.name.StartsWith("Bird")).Select(g => g.name));
+		Assert.Equal(new[] { "Bird 3" }, Active("Bird"));
 		Player.Run("tap 80 350");
 		Assert.Contains("scene loaded: Level2", Player.Run("tap 800 670"));
 		Assert.Equal(2, PlayerPrefs.GetInt("SelectMission"));
@@ -99,7 +100,7 @@ public class JobTests {
 		Assert.Contains("label \"即将开放 !\" comingSoom", screen);
 		Assert.DoesNotContain("button next", screen);
 		Assert.DoesNotContain("button playLevel", screen);
-		Assert.DoesNotContain(Engine.Objects, g => g.activeInHierarchy && g.name.StartsWith("Bird"));
+		Assert.Empty(Active("Bird"));
 	}
 
 	[Fact]
@@ -150,8 +151,7 @@ public class JobTests {
 	[Fact]
 	public void GameSceneTurnsOnTheSelectedMissionAndLevelOnly() {
 		Open("Game", "SelectMission=3", "SelectLevel=5");
-		Assert.Equal(new[] { "Mission 3", "Mission 3 Level 5" },
-			Engine.Objects.Where(g => g.activeInHierarchy && g.name.StartsWith("Mission")).Select(g => g.name));
+		Assert.Equal(new[] { "Mission 3", "Mission 3 Level 5" }, Active("Mission"));
 	}
 
 	[Fact]
