@@ -29,20 +29,17 @@ public class SelectMode_Script : MonoBehaviour {
 		// The left button saves night=0 and loads "mission"; the night button saves 1 and loads
 		// "mission_N".
 		if(GUI.Button(new Rect(140,230,335,400),string.Empty,dayTexture)){
-             // The ad message is sent only when FX is on, so turning sound off also skips it.
-             if(PlayerPrefs.GetInt("FX")==0){
+             SendMessage("AdMessageBtn");
+             if(PlayerPrefs.GetInt("FX")==0)
 				sound.SendMessage("Play_FxSound");
-                SendMessage("AdMessageBtn");
-			 }
 			night = true;
 			PlayerPrefs.SetInt("night", 0);
 			Application.LoadLevel("mission");
 		}
 		if(GUI.Button(new Rect(originalWidth-460,230,335,400),string.Empty,nightTexture)){
-            if(PlayerPrefs.GetInt("FX")==0){
+            SendMessage("AdMessageBtn");
+            if(PlayerPrefs.GetInt("FX")==0)
 				sound.SendMessage("Play_FxSound");
-                SendMessage("AdMessageBtn");
-			}
 			night = false;
 			PlayerPrefs.SetInt("night", 1);
 			Application.LoadLevel("mission_N");

@@ -73,6 +73,9 @@ public class JobTests {
 		Assert.Contains("scene loaded: mission_N", Player.Run("tap 700 400"));
 		Assert.Equal(1, PlayerPrefs.GetInt("night"));
 
+		Open("selectMode", "FX=1");
+		Assert.Contains("ad: AdMessageBtn", Player.Run("tap 700 400"));
+
 		Open("selectMode");
 		Assert.Contains("scene loaded: mainmenu", Player.Run("tap 50 650"));
 	}
