@@ -2,10 +2,10 @@ using UnityEngine;
 [System.Serializable]
 public class cameraMovement : MonoBehaviour {
 	/// <summary>
-	/// Grows each frame by speed times deltaTime and is cut to an int. At 2 per second over about
-	/// 60 frames a second, each step adds less than 1 and is truncated, so the value stays at 1.
+	/// The camera's turn in degrees: grows each frame by speed times deltaTime, so the camera turns
+	/// speed degrees a second at any frame rate.
 	/// </summary>
-	private int rotatePosition;
+	private float rotatePosition;
 	public int speed;
 	
 	public cameraMovement(){
@@ -20,11 +20,10 @@ public class cameraMovement : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		if(rotatePosition<=360){
-			rotatePosition = (int)(rotatePosition + speed * Time.deltaTime);
+			rotatePosition = rotatePosition + speed * Time.deltaTime;
 			
-			// Rotate adds rotatePosition degrees to the current rotation every frame, so the
-			// camera keeps spinning rather than stopping at an angle.
-			gameObject.transform.Rotate(new Vector3(0,rotatePosition,0));
+			// Rotate adds this frame's step to the current rotation, so the camera keeps spinning.
+			gameObject.transform.Rotate(new Vector3(0,speed * Time.deltaTime,0));
 		}
 		else rotatePosition=0;
 	}

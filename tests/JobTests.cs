@@ -169,8 +169,11 @@ public class JobTests {
 
 	[Fact]
 	public void CameraTurnsAboutYEveryFrame() {
-		Assert.Contains("Main Camera (turn y 1)", Open("Game"));
-		Assert.Contains("Main Camera (turn y 61)", Player.Run("wait 1"));
+		Open("Game");
+		var camera = Engine.Objects.Single(g => g.name == "Main Camera").transform;
+		var before = camera.eulerAngles.y;
+		Player.Run("wait 1");
+		Assert.Equal(2, camera.eulerAngles.y - before, 3);
 	}
 
 	[Fact]
