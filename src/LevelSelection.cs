@@ -350,23 +350,23 @@ public class LevelSelection : MonoBehaviour {
 		Handheld.StartActivityIndicator();
 	}
 	
-	private int indexs;
+	private int mission;
 	private int prefValue;
 	/// <summary>
 	/// Writes prefValue to the 64 day-mode keys Level_0_1 through Level_7_8. The first number runs
 	/// 0 to 7, and night keys with the N suffix are not touched.
 	/// </summary>
 	public virtual void SetPrefernces() {
-		indexs = 0;
-		for (; indexs < 8;  indexs++) {
-			PlayerPrefs.SetInt("Level_" + indexs + "_1", prefValue);
-			PlayerPrefs.SetInt("Level_" + indexs + "_2", prefValue);
-			PlayerPrefs.SetInt("Level_" + indexs + "_3", prefValue);
-			PlayerPrefs.SetInt("Level_" + indexs + "_4", prefValue);
-			PlayerPrefs.SetInt("Level_" + indexs + "_5", prefValue);
-			PlayerPrefs.SetInt("Level_" + indexs + "_6", prefValue);
-			PlayerPrefs.SetInt("Level_" + indexs + "_7", prefValue);
-			PlayerPrefs.SetInt("Level_" + indexs + "_8", prefValue);
+		mission = 0;
+		for (; mission < 8;  mission++) {
+			PlayerPrefs.SetInt("Level_" + mission + "_1", prefValue);
+			PlayerPrefs.SetInt("Level_" + mission + "_2", prefValue);
+			PlayerPrefs.SetInt("Level_" + mission + "_3", prefValue);
+			PlayerPrefs.SetInt("Level_" + mission + "_4", prefValue);
+			PlayerPrefs.SetInt("Level_" + mission + "_5", prefValue);
+			PlayerPrefs.SetInt("Level_" + mission + "_6", prefValue);
+			PlayerPrefs.SetInt("Level_" + mission + "_7", prefValue);
+			PlayerPrefs.SetInt("Level_" + mission + "_8", prefValue);
 		}
 	}
 }

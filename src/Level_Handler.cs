@@ -33,31 +33,31 @@ public class Level_Handler : MonoBehaviour {
 	/// turns off slots 0, 1 and 3.
 	/// </summary>
 	public virtual void Handle_Missions () {
-		for(int _mission_=1; _mission_<5; _mission_++){
+		for(int mission=1; mission<5; mission++){
 				// A saved value outside 1 to 4, including 0 when the key is unset, leaves every
 				// mission off and activates no level.
-				if(PlayerPrefs.GetInt("SelectMission")==_mission_){
+				if(PlayerPrefs.GetInt("SelectMission")==mission){
 
 						// Only the active mission's level array is touched; the level arrays of
 						// the other missions keep whatever state the scene set.
-						Mission[_mission_-1].SetActive(true);
-						if(_mission_==1){
+						Mission[mission-1].SetActive(true);
+						if(mission==1){
 							Handle_Level01();
 						}
-						else if(_mission_==2){
+						else if(mission==2){
 							Handle_Level02();
 						} 
-						else if(_mission_==3){
+						else if(mission==3){
 							Handle_Level03();
 						}
-						else if(_mission_==4){
+						else if(mission==4){
 							Handle_Level04();
 						}
 
 
 				}
 
-				else Mission[_mission_-1].SetActive(false);
+				else Mission[mission-1].SetActive(false);
 
 		}
 	}

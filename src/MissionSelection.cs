@@ -79,10 +79,10 @@ public class MissionSelection : MonoBehaviour {
 
 		// Shows only the bird for the current mission; on the coming soon page (5) every bird is
 		// off. birds needs at least four entries.
-		for(int bird_ = 0 ; bird_ < 4 ; bird_++){
-			if(bird_ == Main_Menu.missionNumber-1)
-					birds[bird_].SetActive(true);
-			else birds[bird_].SetActive(false);
+		for(int bird = 0 ; bird < 4 ; bird++){
+			if(bird == Main_Menu.missionNumber-1)
+					birds[bird].SetActive(true);
+			else birds[bird].SetActive(false);
 		
 		}
 		Debug.Log("Birds :" + Main_Menu.missionNumber);	
