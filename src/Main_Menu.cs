@@ -66,8 +66,6 @@ public class Main_Menu : MonoBehaviour {
 		}
 		// Restores the matrix so later OnGUI callers are not drawn at this scale.
 		GUI.matrix = svMat;
-	
-		GUI.matrix = svMat;
 	}
 	public virtual void AnimatedButton(){
 		// Each offset is clamped to 350 so the equality checks below are reached; the next offset
