@@ -14,7 +14,7 @@ public class cameraMovement : MonoBehaviour {
 	}
 	public virtual void Start () {
 
-	gameObject.transform.Rotate(new Vector3(0,0,0));
+	gameObject.transform.Rotate(Vector3.zero);
 	}
 	
 	// Update is called once per frame
